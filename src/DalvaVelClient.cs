@@ -1,0 +1,6 @@
+namespace ZallaNia
+{
+    public partial class DalvaVelClient : IDalvaVelClient
+    {
+    }
+}
