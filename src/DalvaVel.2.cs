@@ -169,4 +169,83 @@ namespace ZallaNia
         Integrations = 5,
 
     }
+
+    public enum BatchStatus
+    {
+        [System.Runtime.Serialization.EnumMember(Value = @"open")]
+        Open = 0,
+
+        [System.Runtime.Serialization.EnumMember(Value = @"processing")]
+        Processing = 1,
+
+        [System.Runtime.Serialization.EnumMember(Value = @"completed")]
+        Completed = 2,
+
+        [System.Runtime.Serialization.EnumMember(Value = @"completed_with_errors")]
+        CompletedWithErrors = 3,
+
+    }
+
+    public enum SortDir
+    {
+        [System.Runtime.Serialization.EnumMember(Value = @"asc")]
+        Asc = 0,
+
+        [System.Runtime.Serialization.EnumMember(Value = @"desc")]
+        Desc = 1,
+
+    }
+
+    public enum BatchesSortBy
+    {
+        [System.Runtime.Serialization.EnumMember(Value = @"created_at")]
+        CreatedAt = 0,
+
+        [System.Runtime.Serialization.EnumMember(Value = @"processed_at")]
+        ProcessedAt = 1,
+
+    }
+
+    public enum SortBy
+    {
+        [System.Runtime.Serialization.EnumMember(Value = @"created_at")]
+        CreatedAt = 0,
+
+        [System.Runtime.Serialization.EnumMember(Value = @"ship_date")]
+        ShipDate = 1,
+
+    }
+
+    public enum ShipmentStatus
+    {
+        [System.Runtime.Serialization.EnumMember(Value = @"pending")]
+        Pending = 0,
+
+        [System.Runtime.Serialization.EnumMember(Value = @"label_purchased")]
+        LabelPurchased = 1,
+
+        [System.Runtime.Serialization.EnumMember(Value = @"cancelled")]
+        Cancelled = 2,
+
+    }
+
+    public enum ShipmentsSortBy
+    {
+        [System.Runtime.Serialization.EnumMember(Value = @"created_at")]
+        CreatedAt = 0,
+
+        [System.Runtime.Serialization.EnumMember(Value = @"modified_at")]
+        ModifiedAt = 1,
+
+    }
+
+    public enum LabelDownloadType
+    {
+        [System.Runtime.Serialization.EnumMember(Value = @"url")]
+        Url = 0,
+
+        [System.Runtime.Serialization.EnumMember(Value = @"inline")]
+        Inline = 1,
+
+    }
 }
