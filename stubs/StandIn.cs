@@ -200,7 +200,7 @@ public class StandIn
     }
 
     static string S(JsonNode node) => node?.ToString();
-    static string V(HttpContext c, string key = "id") => c.GetRouteValue(key)?.ToString();
+    static string V(HttpContext c, string key = "id") => Uri.UnescapeDataString($"{c.GetRouteValue(key)}");
     static string Now() => DateTimeOffset.UtcNow.ToString("o");
     static DateTimeOffset? Date(object value) => DateTimeOffset.TryParse(value?.ToString(), CultureInfo.InvariantCulture, DateTimeStyles.None, out var date) ? date : null;
     static JsonNode Node(object value) => JsonSerializer.SerializeToNode(value);
